@@ -141,28 +141,34 @@ namespace WelraNex.ElsaTo{
 					// Truncate empties the file, and each pass writes size bytes from the start.
 					// When keepSize is false, this sets the file's new length on the first pass.
 					stream = info.Open(FileMode.Truncate, FileAccess.Write);
-					// With a size of 12000 and a buffer of 5120, two full buffers are written,
-					// followed by a remainder of 1760 bytes.
-					endingCounterFor = size / bufferSize; // amount of buffers to write
-					endingCounterWhile = size % bufferSize; // bytes to write which are less than the buffer size (there may not be ones)
-					byte[] buffer = new byte[bufferSize];
-					// The buffer is filled once per pass, so every full block in that pass holds
-					// the same bytes.
-					generator.NextBytes(buffer);
-					for(counter = 0; counter < endingCounterFor ; counter++) 
+					try
 					{
-						// Write all buffers
-						stream.Write(buffer, 0, bufferSize);
+						// With a size of 12000 and a buffer of 5120, two full buffers are written,
+						// followed by a remainder of 1760 bytes.
+						endingCounterFor = size / bufferSize; // amount of buffers to write
+						endingCounterWhile = size % bufferSize; // bytes to write which are less than the buffer size (there may not be ones)
+						byte[] buffer = new byte[bufferSize];
+						// The buffer is filled once per pass, so every full block in that pass holds
+						// the same bytes.
+						generator.NextBytes(buffer);
+						for(counter = 0; counter < endingCounterFor ; counter++) 
+						{
+							// Write all buffers
+							stream.Write(buffer, 0, bufferSize);
+						}
+						if((int) endingCounterWhile != 0) 
+						{
+							// Write the rest of bytes
+							byte[] buffer2 = new byte[(int)endingCounterWhile];
+							generator.NextBytes(buffer2);
+							stream.Write(buffer2, 0, (int) endingCounterWhile);
+						}
 					}
-					if((int) endingCounterWhile != 0) 
+					finally
 					{
-						// Write the rest of bytes
-						byte[] buffer2 = new byte[(int)endingCounterWhile];
-						generator.NextBytes(buffer2);
-						stream.Write(buffer2, 0, (int) endingCounterWhile);
+						// Closed even when a write fails, so the file is not left open and locked.
+						stream.Close();
 					}
-					
-					stream.Close();
 					UpdateProgressBars(1, progress);
 					// Each pass adds the written size: 3 passes over 12000 bytes add 36000.
 					Methods.bytesWritten += size;
@@ -174,27 +180,34 @@ namespace WelraNex.ElsaTo{
 				for(int i = 0; i < times; i++)
 				{
 					stream = info.Open(FileMode.Truncate, FileAccess.Write);
-					endingCounterFor = size / bufferSize; // amount of buffers to write
-					endingCounterWhile = size % bufferSize; // bytes to write which are less than the buffer size (there may not be ones)
-					byte[] buffer = new byte[bufferSize];
-					counter = 0;
-					while(counter < bufferSize)
-						buffer[counter++] = 0;
-					for(counter = 0; counter < endingCounterFor ; counter++) 
+					try
 					{
-						// Write all buffers
-						stream.Write(buffer, 0, bufferSize);
-					}
-					if((int) endingCounterWhile != 0) 
-					{
-						// Write the rest of bytes
-						byte[] buffer2 = new byte[(int)endingCounterWhile];
+						endingCounterFor = size / bufferSize; // amount of buffers to write
+						endingCounterWhile = size % bufferSize; // bytes to write which are less than the buffer size (there may not be ones)
+						byte[] buffer = new byte[bufferSize];
 						counter = 0;
-						while(counter < endingCounterWhile)
-							buffer2[counter++] = 0;
-						stream.Write(buffer2, 0, (int) endingCounterWhile);
+						while(counter < bufferSize)
+							buffer[counter++] = 0;
+						for(counter = 0; counter < endingCounterFor ; counter++) 
+						{
+							// Write all buffers
+							stream.Write(buffer, 0, bufferSize);
+						}
+						if((int) endingCounterWhile != 0) 
+						{
+							// Write the rest of bytes
+							byte[] buffer2 = new byte[(int)endingCounterWhile];
+							counter = 0;
+							while(counter < endingCounterWhile)
+								buffer2[counter++] = 0;
+							stream.Write(buffer2, 0, (int) endingCounterWhile);
+						}
 					}
-					stream.Close();
+					finally
+					{
+						// Closed even when a write fails, so the file is not left open and locked.
+						stream.Close();
+					}
 					UpdateProgressBars(1, progress);
 					Methods.bytesWritten += size;
 				}
