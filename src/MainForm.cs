@@ -581,6 +581,8 @@ namespace WelraNex.ElsaTo
                 HKCU.SetValue("Times", numericUpDownTimes.Value);
                 HKCU.SetValue("Remember", true);
             }
+            // Closing the key writes the saved values out and releases its handle.
+            HKCU.Close();
         }
 
         /// <summary>
@@ -592,14 +594,15 @@ namespace WelraNex.ElsaTo
             RegistryKey HKCU;
             HKCU = Registry.CurrentUser;
             // The key is created when missing, so later reads and the save in MainForm_Closed find
-            // it.
-            if(HKCU.OpenSubKey(@"software\VallaRia\Data Sweeper Pro", true) == null)
+            // it. The key is opened once, and that handle is closed after the reads.
+            RegistryKey settings = HKCU.OpenSubKey(@"software\VallaRia\Data Sweeper Pro", true);
+            if(settings == null)
             {
                 HKCU = HKCU.CreateSubKey(@"software\VallaRia\Data Sweeper Pro");
             }
             else
             {
-                HKCU = HKCU.OpenSubKey(@"software\VallaRia\Data Sweeper Pro", true);
+                HKCU = settings;
             }
             // BufferSize is cast straight to int, so it has to be stored as a DWORD value. The
             // default of 5120 is used only when the value is absent.
@@ -618,6 +621,7 @@ namespace WelraNex.ElsaTo
             {
                 radioButton0s.Checked = true;
             }
+            HKCU.Close();
         }
 
         #endregion // Client form actions

@@ -171,6 +171,7 @@ namespace WelraNex.ElsaTo
             RegistryKey HKCU = Registry.CurrentUser.CreateSubKey(@"Software\VallaRia\Data Sweeper Pro");
             numericUpDownBufferSize.Value = Methods.bufferSize;
             checkBoxRemember.Checked = Convert.ToBoolean(HKCU.GetValue("Remember", true));
+            HKCU.Close();
         }
 
         /// <summary>
@@ -183,6 +184,8 @@ namespace WelraNex.ElsaTo
             Methods.bufferSize = (int) numericUpDownBufferSize.Value;
             HKCU.SetValue("BufferSize", Methods.bufferSize);
             HKCU.SetValue("Remember", checkBoxRemember.Checked);
+            // Closing the key writes the values out and releases its handle.
+            HKCU.Close();
         }
 
         #endregion // Events

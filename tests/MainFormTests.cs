@@ -74,6 +74,9 @@ namespace WelraNex.ElsaTo.Tests
             form.Show();
             Dialogs.Field<CheckBox>(form, "checkBoxDeleteFile").Checked = true;
             Dialogs.Raise(form, "menuItem2_Click");
+            // Exit writes the values to Mono's registry file at once, not only when the process ends.
+            Assert.Contains("name=\"Delete\"", File.ReadAllText(Path.Combine(Environment.GetFolderPath(
+                Environment.SpecialFolder.UserProfile), ".mono/registry/CurrentUser/software/vallaria/data sweeper pro/values.xml")));
 
             var options = new OptionsForm();
             options.Show();
