@@ -75,6 +75,8 @@ namespace WelraNex.ElsaTo
                 process.Start();
             } catch (Exception) {
             }
+            // Disposing releases this process handle only; the update program keeps running.
+            process.Dispose();
         }
 
         #endregion // Constructor (1 overloads)
