@@ -39,14 +39,14 @@ namespace WelraNex.ElsaTo
         private System.Windows.Forms.MenuItem menuItemAdd;
         private System.Windows.Forms.MenuItem menuItemRemove;
         private System.Windows.Forms.MainMenu mainMenu;
-        private System.Windows.Forms.MenuItem menuItem1;
-        private System.Windows.Forms.MenuItem menuItem2;
-        private System.Windows.Forms.MenuItem menuItem3;
-        private System.Windows.Forms.MenuItem menuItem4;
-        private System.Windows.Forms.MenuItem menuItem5;
-        private System.Windows.Forms.MenuItem menuItem6;
-        private System.Windows.Forms.MenuItem menuItem7;
-        private System.Windows.Forms.MenuItem menuItem8;
+        private System.Windows.Forms.MenuItem menuItemFile;
+        private System.Windows.Forms.MenuItem menuItemExit;
+        private System.Windows.Forms.MenuItem menuItemOptions;
+        private System.Windows.Forms.MenuItem menuItemHelp;
+        private System.Windows.Forms.MenuItem menuItemSeparator;
+        private System.Windows.Forms.MenuItem menuItemAbout;
+        private System.Windows.Forms.MenuItem menuItemHomePage;
+        private System.Windows.Forms.MenuItem menuItemForum;
 	    private DMSoft.SkinCrafter skinCrafter1;
         private System.ComponentModel.IContainer components;
 
@@ -129,14 +129,14 @@ namespace WelraNex.ElsaTo
             this.labelFilesToShred = new System.Windows.Forms.Label();
             this.openFileDialog = new System.Windows.Forms.OpenFileDialog();
             this.mainMenu = new System.Windows.Forms.MainMenu(this.components);
-            this.menuItem1 = new System.Windows.Forms.MenuItem();
-            this.menuItem3 = new System.Windows.Forms.MenuItem();
-            this.menuItem5 = new System.Windows.Forms.MenuItem();
-            this.menuItem2 = new System.Windows.Forms.MenuItem();
-            this.menuItem4 = new System.Windows.Forms.MenuItem();
-            this.menuItem6 = new System.Windows.Forms.MenuItem();
-            this.menuItem7 = new System.Windows.Forms.MenuItem();
-            this.menuItem8 = new System.Windows.Forms.MenuItem();
+            this.menuItemFile = new System.Windows.Forms.MenuItem();
+            this.menuItemOptions = new System.Windows.Forms.MenuItem();
+            this.menuItemSeparator = new System.Windows.Forms.MenuItem();
+            this.menuItemExit = new System.Windows.Forms.MenuItem();
+            this.menuItemHelp = new System.Windows.Forms.MenuItem();
+            this.menuItemAbout = new System.Windows.Forms.MenuItem();
+            this.menuItemHomePage = new System.Windows.Forms.MenuItem();
+            this.menuItemForum = new System.Windows.Forms.MenuItem();
             this.skinCrafter1 = new DMSoft.SkinCrafter();
             this.panelOperations.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDownTimes)).BeginInit();
@@ -341,63 +341,63 @@ namespace WelraNex.ElsaTo
             // mainMenu
             // 
             this.mainMenu.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-                                                                                      this.menuItem1,
-                                                                                      this.menuItem4});
+                                                                                      this.menuItemFile,
+                                                                                      this.menuItemHelp});
             // 
-            // menuItem1
+            // menuItemFile
             // 
-            this.menuItem1.Index = 0;
-            this.menuItem1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-                                                                                      this.menuItem3,
-                                                                                      this.menuItem5,
-                                                                                      this.menuItem2});
-            this.menuItem1.Text = "&File";
+            this.menuItemFile.Index = 0;
+            this.menuItemFile.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+                                                                                      this.menuItemOptions,
+                                                                                      this.menuItemSeparator,
+                                                                                      this.menuItemExit});
+            this.menuItemFile.Text = "&File";
             // 
-            // menuItem3
+            // menuItemOptions
             // 
-            this.menuItem3.Index = 0;
-            this.menuItem3.Shortcut = System.Windows.Forms.Shortcut.F2;
-            this.menuItem3.Text = "&Options";
-            this.menuItem3.Click += new System.EventHandler(this.menuItem3_Click);
+            this.menuItemOptions.Index = 0;
+            this.menuItemOptions.Shortcut = System.Windows.Forms.Shortcut.F2;
+            this.menuItemOptions.Text = "&Options";
+            this.menuItemOptions.Click += new System.EventHandler(this.menuItemOptions_Click);
             // 
-            // menuItem5
+            // menuItemSeparator
             // 
-            this.menuItem5.Index = 1;
-            this.menuItem5.Text = "-";
+            this.menuItemSeparator.Index = 1;
+            this.menuItemSeparator.Text = "-";
             // 
-            // menuItem2
+            // menuItemExit
             // 
-            this.menuItem2.Index = 2;
-            this.menuItem2.Text = "E&xit";
-            this.menuItem2.Click += new System.EventHandler(this.menuItem2_Click);
+            this.menuItemExit.Index = 2;
+            this.menuItemExit.Text = "E&xit";
+            this.menuItemExit.Click += new System.EventHandler(this.menuItemExit_Click);
             // 
-            // menuItem4
+            // menuItemHelp
             // 
-            this.menuItem4.Index = 1;
-            this.menuItem4.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
-                                                                                      this.menuItem6,
-                                                                                      this.menuItem7,
-                                                                                      this.menuItem8});
-            this.menuItem4.Text = "&Help";
+            this.menuItemHelp.Index = 1;
+            this.menuItemHelp.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+                                                                                      this.menuItemAbout,
+                                                                                      this.menuItemHomePage,
+                                                                                      this.menuItemForum});
+            this.menuItemHelp.Text = "&Help";
             // 
-            // menuItem6
+            // menuItemAbout
             // 
-            this.menuItem6.Index = 0;
-            this.menuItem6.Shortcut = System.Windows.Forms.Shortcut.F1;
-            this.menuItem6.Text = "&About";
-            this.menuItem6.Click += new System.EventHandler(this.menuItem6_Click);
+            this.menuItemAbout.Index = 0;
+            this.menuItemAbout.Shortcut = System.Windows.Forms.Shortcut.F1;
+            this.menuItemAbout.Text = "&About";
+            this.menuItemAbout.Click += new System.EventHandler(this.menuItemAbout_Click);
             // 
-            // menuItem7
+            // menuItemHomePage
             // 
-            this.menuItem7.Index = 1;
-            this.menuItem7.Text = "HomePage";
-            this.menuItem7.Click += new System.EventHandler(this.menuItem7_Click);
+            this.menuItemHomePage.Index = 1;
+            this.menuItemHomePage.Text = "HomePage";
+            this.menuItemHomePage.Click += new System.EventHandler(this.menuItemHomePage_Click);
             // 
-            // menuItem8
+            // menuItemForum
             // 
-            this.menuItem8.Index = 2;
-            this.menuItem8.Text = "Forum";
-            this.menuItem8.Click += new System.EventHandler(this.menuItem8_Click);
+            this.menuItemForum.Index = 2;
+            this.menuItemForum.Text = "Forum";
+            this.menuItemForum.Click += new System.EventHandler(this.menuItemForum_Click);
             // 
             // skinCrafter1
             // 
@@ -631,7 +631,7 @@ namespace WelraNex.ElsaTo
         /// <summary>
         /// Launch options dialog
         /// </summary>
-        private void menuItem3_Click(object sender, System.EventArgs e)
+        private void menuItemOptions_Click(object sender, System.EventArgs e)
         {
             OptionsForm of = new OptionsForm();
             of.ShowDialog(Form.ActiveForm);
@@ -640,7 +640,7 @@ namespace WelraNex.ElsaTo
         /// <summary>
         /// Launch about dialog
         /// </summary>
-        private void menuItem6_Click(object sender, System.EventArgs e)
+        private void menuItemAbout_Click(object sender, System.EventArgs e)
         {
             AboutForm af = new AboutForm();
             af.ShowDialog(Form.ActiveForm);
@@ -649,7 +649,7 @@ namespace WelraNex.ElsaTo
         /// <summary>
         /// Close the application
         /// </summary>
-        private void menuItem2_Click(object sender, System.EventArgs e)
+        private void menuItemExit_Click(object sender, System.EventArgs e)
         {
             Close();
         }
@@ -657,7 +657,7 @@ namespace WelraNex.ElsaTo
         /// <summary>
         /// Launch homepage
         /// </summary>
-        private void menuItem7_Click(object sender, System.EventArgs e)
+        private void menuItemHomePage_Click(object sender, System.EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.shredder-home.example/content+index.id+26.htm");
         }
@@ -665,7 +665,7 @@ namespace WelraNex.ElsaTo
         /// <summary>
         /// Launch the forum
         /// </summary>
-        private void menuItem8_Click(object sender, System.EventArgs e)
+        private void menuItemForum_Click(object sender, System.EventArgs e)
         {
             System.Diagnostics.Process.Start("http://www.shredder-home.example/newbb+index.cat+2.htm");
         }

@@ -73,7 +73,7 @@ namespace WelraNex.ElsaTo.Tests
             Registry.CurrentUser.DeleteSubKeyTree(Key, false);
             form.Show();
             Dialogs.Field<CheckBox>(form, "checkBoxDeleteFile").Checked = true;
-            Dialogs.Raise(form, "menuItem2_Click");
+            Dialogs.Raise(form, "menuItemExit_Click");
             // Exit writes the values to Mono's registry file at once, not only when the process ends.
             Assert.Contains("name=\"Delete\"", File.ReadAllText(Path.Combine(Environment.GetFolderPath(
                 Environment.SpecialFolder.UserProfile), ".mono/registry/CurrentUser/software/vallaria/data sweeper pro/values.xml")));
@@ -104,7 +104,7 @@ namespace WelraNex.ElsaTo.Tests
         [Fact]
         public void HelpAbout_ShowsTheAboutDialog()
         {
-            var captions = Dialogs.Close(() => Dialogs.Raise(form, "menuItem6_Click"));
+            var captions = Dialogs.Close(() => Dialogs.Raise(form, "menuItemAbout_Click"));
 
             Assert.Equal(new[] { "About" }, captions);
         }
