@@ -537,7 +537,7 @@ namespace WelraNex.ElsaTo
                 // Shredding runs on the UI thread, so the labels are repainted explicitly.
                 // Otherwise they would not redraw until the loop ends.
                 formProgress.labelCurrentFile.Update();
-                formProgress.label2.Update();
+                formProgress.labelTotalProgress.Update();
                 formProgress.progressBarFile.Value = 0;
                 Methods.ShredFile(file,
                     (int)numericUpDownTimes.Value,

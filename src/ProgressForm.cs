@@ -16,7 +16,7 @@ namespace WelraNex.ElsaTo
     {
         public System.Windows.Forms.Label labelCurrentFile;
         public System.Windows.Forms.ProgressBar progressBarFile;
-        public System.Windows.Forms.Label label2;
+        public System.Windows.Forms.Label labelTotalProgress;
         public System.Windows.Forms.ProgressBar progressBarMaster;
         private System.ComponentModel.IContainer components = null;
 
@@ -58,7 +58,7 @@ namespace WelraNex.ElsaTo
         {
             this.labelCurrentFile = new System.Windows.Forms.Label();
             this.progressBarFile = new System.Windows.Forms.ProgressBar();
-            this.label2 = new System.Windows.Forms.Label();
+            this.labelTotalProgress = new System.Windows.Forms.Label();
             this.progressBarMaster = new System.Windows.Forms.ProgressBar();
             this.SuspendLayout();
             // 
@@ -77,13 +77,13 @@ namespace WelraNex.ElsaTo
             this.progressBarFile.Size = new System.Drawing.Size(376, 20);
             this.progressBarFile.TabIndex = 1;
             // 
-            // label2
+            // labelTotalProgress
             // 
-            this.label2.Location = new System.Drawing.Point(8, 60);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(376, 16);
-            this.label2.TabIndex = 2;
-            this.label2.Text = "Total progress:";
+            this.labelTotalProgress.Location = new System.Drawing.Point(8, 60);
+            this.labelTotalProgress.Name = "labelTotalProgress";
+            this.labelTotalProgress.Size = new System.Drawing.Size(376, 16);
+            this.labelTotalProgress.TabIndex = 2;
+            this.labelTotalProgress.Text = "Total progress:";
             // 
             // progressBarMaster
             // 
@@ -98,7 +98,7 @@ namespace WelraNex.ElsaTo
             this.ClientSize = new System.Drawing.Size(392, 110);
             this.ControlBox = false;
             this.Controls.Add(this.progressBarMaster);
-            this.Controls.Add(this.label2);
+            this.Controls.Add(this.labelTotalProgress);
             this.Controls.Add(this.progressBarFile);
             this.Controls.Add(this.labelCurrentFile);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
