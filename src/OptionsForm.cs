@@ -168,10 +168,10 @@ namespace WelraNex.ElsaTo
         private void OptionsForm_Load(object sender, System.EventArgs e)
         {
             // Read from HKCU/Software/VallaRia/Data Sweeper Pro, created when missing like MainForm_Load does
-            RegistryKey HKCU = Registry.CurrentUser.CreateSubKey(@"Software\VallaRia\Data Sweeper Pro");
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\VallaRia\Data Sweeper Pro");
             numericUpDownBufferSize.Value = Methods.bufferSize;
-            checkBoxRemember.Checked = Convert.ToBoolean(HKCU.GetValue("Remember", true));
-            HKCU.Close();
+            checkBoxRemember.Checked = Convert.ToBoolean(settings.GetValue("Remember", true));
+            settings.Close();
         }
 
         /// <summary>
@@ -179,13 +179,13 @@ namespace WelraNex.ElsaTo
         /// </summary>
         private void buttonOK_Click(object sender, System.EventArgs e)
         {
-            RegistryKey HKCU = Registry.CurrentUser.CreateSubKey(@"Software\VallaRia\Data Sweeper Pro");
+            RegistryKey settings = Registry.CurrentUser.CreateSubKey(@"Software\VallaRia\Data Sweeper Pro");
             // BufferSize is stored as an int (a DWORD), because MainForm_Load casts it straight to int.
             Methods.bufferSize = (int) numericUpDownBufferSize.Value;
-            HKCU.SetValue("BufferSize", Methods.bufferSize);
-            HKCU.SetValue("Remember", checkBoxRemember.Checked);
+            settings.SetValue("BufferSize", Methods.bufferSize);
+            settings.SetValue("Remember", checkBoxRemember.Checked);
             // Closing the key writes the values out and releases its handle.
-            HKCU.Close();
+            settings.Close();
         }
 
         #endregion // Events
