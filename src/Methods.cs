@@ -156,10 +156,10 @@ namespace WelraNex.ElsaTo{
 							// Write all buffers
 							stream.Write(buffer, 0, bufferSize);
 						}
-						if((int) endingCounterWhile != 0) 
+						if(endingCounterWhile != 0) 
 						{
 							// Write the rest of bytes
-							byte[] buffer2 = new byte[(int)endingCounterWhile];
+							byte[] buffer2 = new byte[endingCounterWhile];
 							generator.NextBytes(buffer2);
 							stream.Write(buffer2, 0, (int) endingCounterWhile);
 						}
@@ -193,10 +193,10 @@ namespace WelraNex.ElsaTo{
 							// Write all buffers
 							stream.Write(buffer, 0, bufferSize);
 						}
-						if((int) endingCounterWhile != 0) 
+						if(endingCounterWhile != 0) 
 						{
 							// Write the rest of bytes
-							byte[] buffer2 = new byte[(int)endingCounterWhile];
+							byte[] buffer2 = new byte[endingCounterWhile];
 							counter = 0;
 							while(counter < endingCounterWhile)
 								buffer2[counter++] = 0;
